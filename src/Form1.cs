@@ -9,8 +9,8 @@ namespace XmlToPdf
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Set true by coding when a joined field leaves another '$' behind. Nothing shown sets it
-        /// back to false after Form1_Load starts.
+        /// Set true by coding when a joined field leaves another '$' behind. Form1_Load sets it
+        /// back to false before each pass.
         /// </summary>
         private bool reCoding = false;
 
@@ -51,6 +51,7 @@ namespace XmlToPdf
                     do
                     {
                         ++atrCnt;
+                        reCoding = false;
                         inputstr = coding(inputstr);
 
                     }
@@ -262,9 +263,8 @@ namespace XmlToPdf
                         s2 = s2 + sx1;
                         wrt = wrt + sx + "</w:t>";
 
-                        // At least two following segments are always absorbed before a '}' can
-                        // stop the join.
-                        if (sx1.IndexOf("}") != -1 && j != i + 1)
+                        // The first following segment that holds a '}' stops the join.
+                        if (sx1.IndexOf("}") != -1)
                         {
                             i = j;
                             break;
@@ -342,9 +342,8 @@ namespace XmlToPdf
                         s2 = s2 + sx1;
                         wrt = wrt + sx + "</w:t>";
 
-                        // As in coding2, the first following segment is absorbed even if it holds
-                        // the '}'.
-                        if (sx1.IndexOf("}") != -1 && j != i + 1)
+                        // As in coding2, the first following segment that holds a '}' stops the join.
+                        if (sx1.IndexOf("}") != -1)
                         {
                             i = j;
                             break;

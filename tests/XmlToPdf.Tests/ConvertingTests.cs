@@ -41,5 +41,19 @@ namespace XmlToPdf.Tests
                 + "<w:r><w:rPr><w:lang w:eastAsia=\"zh-TW\"/></w:rPr><w:t></w:t></w:r>"
                 + "<w:r><w:t> ${ccc.Name}</w:t></w:r><w:r><w:t>!</w:t></w:r></w:p>", Convert(xml));
         }
+
+        [Fact]
+        public void Coding2AndCoding3StopAtTheFirstClosingBrace()
+        {
+            string rest = "</w:t></w:r><w:r><w:rPr><w:lang w:eastAsia=\"zh-TW\"/></w:rPr><w:t>d}</w:t></w:r>"
+                + "<w:r><w:rPr><w:lang w:eastAsia=\"zh-TW\"/></w:rPr><w:t> tail</w:t></w:r></w:p>"
+                + "<w:p><w:r><w:t>Next paragraph</w:t></w:r><w:r><w:t>${z.q}</w:t></w:r></w:p>";
+            string joined = "</w:t></w:r><w:r><w:rPr><w:lang w:eastAsia=\"zh-TW\"/></w:rPr><w:t></w:t></w:r>"
+                + "<w:r><w:rPr><w:lang w:eastAsia=\"zh-TW\"/></w:rPr><w:t> tail</w:t></w:r></w:p>"
+                + "<w:p><w:r><w:t>Next paragraph</w:t></w:r><w:r><w:t>${z.q}</w:t></w:r></w:p>";
+
+            Assert.Equal("<w:p><w:r><w:t>${a.x} and ${b.cd}" + joined, Convert("<w:p><w:r><w:t>${a.x} and ${b.c" + rest));
+            Assert.Equal("<w:p><w:r><w:t>${a.x} ${b.y} and ${c.cd}" + joined, Convert("<w:p><w:r><w:t>${a.x} ${b.y} and ${c.c" + rest));
+        }
     }
 }
