@@ -67,9 +67,9 @@ namespace XmlToPdf
                        {
                            //找出 ${tbls.FC0101} 或 ${tbls.FC0132_A2_ContComp}在第幾個 w:tr 裡面
                            string a1 = inputstr.Substring(0, inputstr.IndexOf("${tbls."));
-                           // The loop opens at the "<w:tr " that starts the row holding the first
-                           // ${tbls. field.
-                           int a2 = a1.LastIndexOf("<w:tr ");
+                           // The loop opens at the "<w:tr " or "<w:tr>" that starts the row holding
+                           // the first ${tbls. field.
+                           int a2 = Math.Max(a1.LastIndexOf("<w:tr "), a1.LastIndexOf("<w:tr>"));
 
                            string b1 = inputstr.Substring(0, inputstr.LastIndexOf("${tbls."));
                            string b2 = inputstr.Substring(inputstr.LastIndexOf("${tbls."));
@@ -162,6 +162,7 @@ namespace XmlToPdf
 
                     string s2 = "";
                     string wrt = "";
+                    int start = i;
 
                     for (int j = i + 1; j < Range.Length; j++)
                     {
@@ -191,6 +192,14 @@ namespace XmlToPdf
                         s2 = s2 + sx1;
                         wrt = wrt + sx + "</w:t>";
 
+                    }
+
+                    // No later run closes the field, so the segment is kept as it is.
+                    if (i == start)
+                    {
+                        output = output + s1;
+                        if (i != Range.Length - 1) output = output + "</w:t>";
+                        continue;
                     }
 
                     // The joined field ends the first run, and the runs whose text was taken
@@ -251,6 +260,7 @@ namespace XmlToPdf
 
                     string s2 = "";
                     string wrt = "";
+                    int start = i;
 
                     for (int j = i + 1; j < Range.Length; j++)
                     {
@@ -272,6 +282,14 @@ namespace XmlToPdf
                         }
 
 
+                    }
+
+                    // No later run closes the field, so the segment is kept as it is.
+                    if (i == start)
+                    {
+                        output = output + s1;
+                        if (i != Range.Length - 1) output = output + "</w:t>";
+                        continue;
                     }
 
                     output = output + s1 + s2 + "</w:t>" + wrt;
@@ -330,6 +348,7 @@ namespace XmlToPdf
 
                     string s2 = "";
                     string wrt = "";
+                    int start = i;
 
                     for (int j = i + 1; j < Range.Length; j++)
                     {
@@ -351,6 +370,14 @@ namespace XmlToPdf
                         }
 
 
+                    }
+
+                    // No later run closes the field, so the segment is kept as it is.
+                    if (i == start)
+                    {
+                        output = output + s1;
+                        if (i != Range.Length - 1) output = output + "</w:t>";
+                        continue;
                     }
 
                     output = output + s1 + s2 + "</w:t>" + wrt;

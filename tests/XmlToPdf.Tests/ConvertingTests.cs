@@ -55,5 +55,17 @@ namespace XmlToPdf.Tests
             Assert.Equal("<w:p><w:r><w:t>${a.x} and ${b.cd}" + joined, Convert("<w:p><w:r><w:t>${a.x} and ${b.c" + rest));
             Assert.Equal("<w:p><w:r><w:t>${a.x} ${b.y} and ${c.cd}" + joined, Convert("<w:p><w:r><w:t>${a.x} ${b.y} and ${c.c" + rest));
         }
+
+        [Fact]
+        public void FieldsThatNoLaterRunClosesAreKeptAsTheyAre()
+        {
+            string rest = "</w:t></w:r><w:r><w:t>100</w:t></w:r></w:p><w:p><w:r><w:t>End</w:t></w:r></w:p>";
+
+            foreach (string start in new[] { "Price US$ ", "${a.x} costs US$ ", "${a.x} ${b.y} costs US$ " })
+            {
+                string xml = "<w:p><w:r><w:t>" + start + rest;
+                Assert.Equal(xml, Convert(xml));
+            }
+        }
     }
 }
