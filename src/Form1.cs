@@ -139,7 +139,7 @@ namespace XmlToPdf
 
             // Each segment ends just before a </w:t>. Its run text is whatever follows the
             // segment's last '>'.
-            string[] Range = System.Text.RegularExpressions.Regex.Split(input, "</w:t>");
+            string[] Range = Regex.Split(input, "</w:t>");
 
 
             string output = "";
@@ -235,7 +235,7 @@ namespace XmlToPdf
         private string coding2(string input)
         {
 
-            string[] Range = System.Text.RegularExpressions.Regex.Split(input, "</w:t>");
+            string[] Range = Regex.Split(input, "</w:t>");
 
 
             string output = "";
@@ -323,7 +323,7 @@ namespace XmlToPdf
         private string coding3(string input)
         {
 
-            string[] Range = System.Text.RegularExpressions.Regex.Split(input, "</w:t>");
+            string[] Range = Regex.Split(input, "</w:t>");
 
 
             string output = "";
