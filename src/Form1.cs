@@ -66,26 +66,26 @@ namespace XmlToPdf
                      if (inputstr.IndexOf("${tbls.") != -1)
                        {
                            //找出 ${tbls.FC0101} 或 ${tbls.FC0132_A2_ContComp}在第幾個 w:tr 裡面
-                           string a1 = inputstr.Substring(0, inputstr.IndexOf("${tbls."));
+                           string beforeFirst = inputstr.Substring(0, inputstr.IndexOf("${tbls."));
                            // The loop opens at the "<w:tr " or "<w:tr>" that starts the row holding
                            // the first ${tbls. field.
-                           int a2 = Math.Max(a1.LastIndexOf("<w:tr "), a1.LastIndexOf("<w:tr>"));
+                           int wtrStart = Math.Max(beforeFirst.LastIndexOf("<w:tr "), beforeFirst.LastIndexOf("<w:tr>"));
 
-                           string b1 = inputstr.Substring(0, inputstr.LastIndexOf("${tbls."));
-                           string b2 = inputstr.Substring(inputstr.LastIndexOf("${tbls."));
+                           string beforeLast = inputstr.Substring(0, inputstr.LastIndexOf("${tbls."));
+                           string fromLast = inputstr.Substring(inputstr.LastIndexOf("${tbls."));
 
-                           // b2 starts at offset b1.Length, so this is the index of the '>' that
+                           // fromLast starts at offset beforeLast.Length, so this is the index of the '>' that
                            // ends the first </w:tr> after the last ${tbls. field. Example:
-                           // b1.Length 100, IndexOf 20 gives 99+20+7 = 126, and the tag spans
+                           // beforeLast.Length 100, IndexOf 20 gives 99+20+7 = 126, and the tag spans
                            // 120..126.
-                           int wtrEnd = b1.Length - 1 + b2.IndexOf("</w:tr>") + "</w:tr>".Length;
+                           int wtrEnd = beforeLast.Length - 1 + fromLast.IndexOf("</w:tr>") + "</w:tr>".Length;
 
                            // Every row from the first ${tbls. row to the last one is wrapped in a
                            // single <#list>, so the rows between them repeat as well.
                            inputstr =
-                               inputstr.Substring(0, a2) +
+                               inputstr.Substring(0, wtrStart) +
                                "<#list tbl as tbls>" +
-                               inputstr.Substring(a2, wtrEnd - a2 + 1) +
+                               inputstr.Substring(wtrStart, wtrEnd - wtrStart + 1) +
                                "</#list>" +
                                inputstr.Substring(wtrEnd + 1);
 
