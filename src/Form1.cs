@@ -45,17 +45,17 @@ namespace XmlToPdf
                     string inputstr = sr.ReadToEnd();
                     sr.Close();
 
-                    // atrCnt starts at 1 and is incremented before each pass, so coding runs at
+                    // passCount starts at 1 and is incremented before each pass, so coding runs at
                     // most 99 times per file.
-                    int atrCnt = 1;
+                    int passCount = 1;
                     do
                     {
-                        ++atrCnt;
+                        ++passCount;
                         reCoding = false;
                         inputstr = coding(inputstr);
 
                     }
-                    while (reCoding == true && atrCnt < 100);
+                    while (reCoding == true && passCount < 100);
 
 
                     // coding must run first. coding2 and coding3 look only at segments that
@@ -179,9 +179,9 @@ namespace XmlToPdf
                             // so Form1_Load runs another pass.
                             if (sx1.IndexOf("$") != -1) reCoding = true;
 
-                            int atIndex = sx1.IndexOf("}");
-                            s2 = s2 + sx1.Substring(0, atIndex + 1);
-                            wrt = wrt + sx + sx1.Substring(atIndex + 1) + "</w:t>";
+                            int braceIndex = sx1.IndexOf("}");
+                            s2 = s2 + sx1.Substring(0, braceIndex + 1);
+                            wrt = wrt + sx + sx1.Substring(braceIndex + 1) + "</w:t>";
 
                             // The segments up to j have been consumed, so the outer loop resumes
                             // after them.

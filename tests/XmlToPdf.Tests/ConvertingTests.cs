@@ -19,14 +19,14 @@ namespace XmlToPdf.Tests
         private string Convert(string input)
         {
             FieldInfo reCoding = typeof(Form1).GetField("reCoding", BindingFlags.NonPublic | BindingFlags.Instance);
-            int atrCnt = 1;
+            int passCount = 1;
             do
             {
-                ++atrCnt;
+                ++passCount;
                 reCoding.SetValue(form, false);
                 input = Call("coding", input);
             }
-            while ((bool)reCoding.GetValue(form) && atrCnt < 100);
+            while ((bool)reCoding.GetValue(form) && passCount < 100);
             return Call("coding3", Call("coding2", input));
         }
 
