@@ -18,7 +18,7 @@ namespace XmlToPdf.Tests
             {
                 bitmap.SetPixel(0, 0, color);
                 bitmap.Save(stream, ImageFormat.Png);
-                string data = System.Convert.ToBase64String(stream.ToArray());
+                string data = Convert.ToBase64String(stream.ToArray());
                 // Word breaks the base64 into lines.
                 return data.Substring(0, 20) + "\r\n" + data.Substring(20);
             }
